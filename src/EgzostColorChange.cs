@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class EgzostColorChange : MonoBehaviour {
+
+
+    public Material egzost;
+    public Slider rSlider, bSlider, gSlider;
+
+    void Start()
+    {
+        rSlider.value = 0f;
+        bSlider.value = 0f;
+        gSlider.value = 0f;
+    }
+
+
+
+    void Update()
+    {
+        // This rewrites the material every frame with a fixed alpha of 0.3.
+        egzost.color = new Color(rSlider.value, bSlider.value, gSlider.value,0.3f);
+
+
+    }
+}
