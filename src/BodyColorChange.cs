@@ -18,7 +18,7 @@ public class BodyColorChange : MonoBehaviour {
     void Update()
     {
         // This rewrites the material every frame, replacing any colour set elsewhere.
-        body.color = new Color(rSlider.value, bSlider.value, gSlider.value);
+        body.color = new Color(rSlider.value, gSlider.value, bSlider.value);
         
      
     }

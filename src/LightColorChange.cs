@@ -18,7 +18,7 @@ public class LightColorChange : MonoBehaviour {
     void Update()
     {
         // This rewrites the material every frame, replacing any colour set elsewhere.
-        Lights.color = new Color(rSlider.value, bSlider.value, gSlider.value);
+        Lights.color = new Color(rSlider.value, gSlider.value, bSlider.value);
 
 
     }

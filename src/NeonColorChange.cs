@@ -18,7 +18,7 @@ public class NeonColorChange : MonoBehaviour {
     void Update()
     {
         // This rewrites the light colour every frame, replacing any colour set elsewhere.
-        neon.color = new Color(rSlider.value, bSlider.value, gSlider.value);
+        neon.color = new Color(rSlider.value, gSlider.value, bSlider.value);
 
 
     }

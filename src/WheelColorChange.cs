@@ -18,7 +18,7 @@ public class WheelColorChange : MonoBehaviour {
     void Update()
     {
         // This rewrites the material every frame with a fixed alpha of 0.3.
-        wheel.color = new Color(rSlider.value, bSlider.value, gSlider.value,0.3f);
+        wheel.color = new Color(rSlider.value, gSlider.value, bSlider.value,0.3f);
 
 
     }
