@@ -49,8 +49,7 @@ public static class Program
     static void Tap(string typeName, string methodName)
     {
         Type type = typeof(Program).Assembly.GetType(typeName) ?? throw new ArgumentException("no script " + typeName);
-        Component script = GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType)
-            ?? throw new ArgumentException("no active " + typeName);
+        Component script = UnityEngine.Object.FindObjectOfType(type) ?? throw new ArgumentException("no active " + typeName);
         MethodInfo method = type.GetMethod(methodName, Type.EmptyTypes) ?? throw new ArgumentException("no method " + methodName);
         method.Invoke(script, null);
     }

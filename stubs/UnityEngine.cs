@@ -27,10 +27,10 @@ namespace UnityEngine
         }
 
         /// <summary>The first component of type T on an active object, enabled or not.</summary>
-        public static T FindObjectOfType<T>() where T : class
-        {
-            return GameObject.all.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
-        }
+        public static T FindObjectOfType<T>() where T : class => FindObjectOfType(typeof(T)) as T;
+
+        internal static Component FindObjectOfType(Type type) =>
+            GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
     }
 
     public class GameObject : Object
