@@ -26,4 +26,9 @@ public class gecis : MonoBehaviour
         while (!reklamObjesi.IsLoaded()) { yield return null; }
         reklamObjesi.Show();
     }
+
+    void OnDestroy()
+    {
+        reklamObjesi.Destroy();
+    }
 }

@@ -33,5 +33,10 @@ namespace GoogleMobileAds.Api
         {
             Console.WriteLine("interstitial " + adUnitId + " shown");
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+        }
     }
 }

@@ -310,7 +310,7 @@ namespace UnityEngine
                 if (invoke.behaviour.alive) invoke.behaviour.Call(invoke.method);
             }
             routines.RemoveAll(r => !r.behaviour.alive || !r.routine.MoveNext());
-            GameObject.all.RemoveAll(g => g.IsIn(destroyed));
+            Remove(g => g.IsIn(destroyed));
             destroyed.Clear();
             if (pendingScene != null)
             {
@@ -321,6 +321,15 @@ namespace UnityEngine
             Input.held.Clear();
             frames++;
             Time.time = frames * Time.deltaTime;
+        }
+
+        /// <summary>Calls OnDestroy on the started behaviours of the objects that go, then removes them.</summary>
+        internal static void Remove(Func<GameObject, bool> goes)
+        {
+            List<GameObject> going = GameObject.all.Where(goes).ToList();
+            foreach (MonoBehaviour behaviour in going.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.started))
+                behaviour.Call("OnDestroy");
+            GameObject.all.RemoveAll(going.Contains);
         }
     }
 }
@@ -340,7 +349,7 @@ namespace UnityEngine.SceneManagement
         /// <summary>Removes every object not kept by DontDestroyOnLoad, then builds the named scene.</summary>
         public static void LoadScene(string name)
         {
-            GameObject.all.RemoveAll(g => !g.root.kept);
+            Engine.Remove(g => !g.root.kept);
             builders[name]();
             Console.WriteLine("loaded " + name);
         }
