@@ -10,17 +10,17 @@ using Object = UnityEngine.Object;
 // The engine's state is static.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The jobs of ../shared/jobs.md, through the scenes as example/ builds them.</summary>
-public class JobTests
+/// <summary>What the player does in each scene, through the scenes as example/ builds them.</summary>
+public class GameTests
 {
     readonly StringWriter output = new StringWriter();
 
-    static JobTests()
+    static GameTests()
     {
         Scenes.Register();
     }
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(output);
         // A car kept by an earlier test would ride into this one.
