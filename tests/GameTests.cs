@@ -40,7 +40,7 @@ public class GameTests
 
     static void Wait(float seconds)
     {
-        for (int frame = 0; frame < Math.Round(seconds * 60); frame++) Engine.Frame();
+        for (int frame = 0; frame < Math.Round(seconds / Time.deltaTime); frame++) Engine.Frame();
     }
 
     static garagemanager OpenGarage()
@@ -113,7 +113,7 @@ public class GameTests
         Vector3 from = Camera.position, view = new Vector3(x, y, z);
         Engine.Frame();
         Assert.Equal(view, GameObject.Find("target").transform.position);
-        Assert.Equal(15f / 60f, (Camera.position - from).magnitude, 4);
+        Assert.Equal(15f * Time.deltaTime, (Camera.position - from).magnitude, 4);
         Assert.Equal(turn, Camera.rotation.eulerAngles.y);
         Wait(1.5f);
         Assert.Equal(view, Camera.position);
